@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using DevComponents.Editors;
 using MainClass;
-using MessageForm;
 using SoftRes;
 namespace AccountManager
 {

@@ -86,7 +86,7 @@ namespace AccountManager
                 N.TagString = EntryNick.Value.ToString(); //密码
 
                 // The software key also picks the node's icon.
-                N.Image = SoftRes.Common.getNodeImage(Entry.Key.ToString());
+                N.Image = SourceData.Data.getNodeImage(Entry.Key.ToString());
                 N.ContextMenu=NodeMenu;
                 N.NodeDoubleClick += new EventHandler(N_NodeDoubleClick);
                 N.NodeMouseEnter +=new EventHandler(N_NodeMouseEnter);

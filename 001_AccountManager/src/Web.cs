@@ -52,7 +52,7 @@ namespace AccountManager
                     CurrentNode.DataKeyString = MyDict1.Key.ToString();
                     CurrentNode.Text = MyDict2.Key.ToString();
                     CurrentNode.TagString = MyDict2.Value.ToString();
-                    CurrentNode.Image = WebRes.Common.getNodeImage(MyDict1.Key.ToString());
+                    CurrentNode.Image = SourceData.Data.getNodeImage(MyDict1.Key.ToString());
                     CurrentNode.ContextMenu = NodeMenu;
                     CurrentNode.NodeDoubleClick += new EventHandler(N_NodeDoubleClick);
                     CurrentNode.NodeMouseEnter += new EventHandler(N_NodeMouseEnter);

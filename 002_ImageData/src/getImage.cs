@@ -49,9 +49,9 @@ namespace ImageData
                 {
                     CutHeight = b.Height - StartY;
                 }
-                // The result is 24bpp, so it has no alpha channel and any transparency in the
-                // source is not kept.
-                Bitmap nb = new Bitmap(CutWidth, CutHeight, PixelFormat.Format24bppRgb);
+                // The result is 32bpp RGB, so it has no alpha channel and any transparency in the
+                // source is not kept. (Mono does not draw 24bpp bitmaps as window backgrounds.)
+                Bitmap nb = new Bitmap(CutWidth, CutHeight, PixelFormat.Format32bppRgb);
                 Graphics g = Graphics.FromImage(nb);
                 g.DrawImage(b, new Rectangle(0, 0, CutWidth, CutHeight), new Rectangle(StartX, StartY, CutWidth, CutHeight), GraphicsUnit.Pixel);
                 g.Dispose();
@@ -92,7 +92,7 @@ namespace ImageData
                 CutWidth = CutWidth > b.Width ? b.Width : CutWidth;
                 CutHeight = CutHeight > b.Height ? b.Height : CutHeight;
 
-                Bitmap nb = new Bitmap(FormWidth, FormHeight, PixelFormat.Format24bppRgb);
+                Bitmap nb = new Bitmap(FormWidth, FormHeight, PixelFormat.Format32bppRgb);
                 Graphics g = Graphics.FromImage(nb);
 
                 //第一象限
