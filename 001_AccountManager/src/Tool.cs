@@ -66,9 +66,8 @@ namespace AccountManager
             if (SearchText_Text != "")
             {
                 // Escaping keeps spaces, '&' and non-ASCII text inside the wd parameter, e.g. "a&b
-                // c" becomes "a%26b%20c". The URL goes to the shell, which opens it in the default
-                // browser.
-                new System.Diagnostics.Process() { StartInfo = new System.Diagnostics.ProcessStartInfo("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(SearchText_Text)) }.Start();
+                // c" becomes "a%26b%20c". The URL opens in the default browser.
+                StartApp.StartMethod.StartWebSite("http://www.baidu.com/s?wd=" + Uri.EscapeDataString(SearchText_Text));
             }
         }
 
