@@ -26,6 +26,7 @@ namespace AccountManager.Tests
         private static readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> answers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private static readonly HashSet<Form> answered = new HashSet<Form>();
         private static System.Windows.Forms.Timer answerTimer;
+        private static Exception answerError;
         public static readonly string Root = FindRoot();
         public static readonly string Log = Path.Combine(Path.GetTempPath(), "accountmanager-tests-" + Guid.NewGuid().ToString("N") + ".log");
 
@@ -64,7 +65,9 @@ namespace AccountManager.Tests
             {
                 try
                 {
+                    answerError = null;
                     body();
+                    if (answerError != null) throw answerError;
                 }
                 catch (Exception e)
                 {
@@ -114,7 +117,19 @@ namespace AccountManager.Tests
                 if (form == null) return;
                 answers.Dequeue();
                 answered.Add(form);
-                next.Value(form);
+                // Posted, so that an answer which opens another dialog does not block this timer.
+                form.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        next.Value(form);
+                    }
+                    catch (Exception e)
+                    {
+                        if (answerError == null) answerError = e;
+                        form.Dispose();
+                    }
+                }));
             };
             answerTimer.Start();
         }
@@ -190,6 +205,21 @@ namespace AccountManager.Tests
         {
             int y = Enumerable.Range(0, 2000).First(i => tree.GetNodeAt(5, i) == node);
             Raise(tree, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, y, 0));
+        }
+
+        public static IEnumerable<T> All<T>(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T) yield return (T)(object)c;
+                foreach (T inner in All<T>(c)) yield return inner;
+            }
+        }
+
+        /// <summary>The drawn button with this text anywhere in the window.</summary>
+        public static myButton.CommonButton Button(Control root, string text)
+        {
+            return All<myButton.CommonButton>(root).First(b => b.ButtonText == text);
         }
 
         public static void Menu(ContextMenuStrip menu, string text)
