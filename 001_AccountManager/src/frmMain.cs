@@ -158,7 +158,7 @@ namespace AccountManager
         private static void LoadSettings()
         {
             SkinClassic = "default";
-            SavePath = Application.StartupPath + "\\download";
+            SavePath = System.IO.Path.Combine(Application.StartupPath, "download");
             isAutoStart = "false";
             isAutoLock = "false";
             isFormHide = "true";
