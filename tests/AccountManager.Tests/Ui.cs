@@ -32,6 +32,9 @@ namespace AccountManager.Tests
 
         static Ui()
         {
+            // Read the test domain's config before System.Net does: under Mono, a first read from
+            // System.Net would load the runner's config instead.
+            System.Configuration.ConfigurationManager.AppSettings.Get("MailServer");
             Environment.SetEnvironmentVariable("AM_STUB_LOG", Log);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs", "bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
             File.Copy(Path.Combine(Root, "stubs", "clients", "recorder.sh"), Path.Combine(Application.StartupPath, "AMgffor.exe"), true);
