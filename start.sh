@@ -13,7 +13,7 @@ cp "$top/stubs/clients/recorder.sh" "$bin/AMgffor.exe"
 "$top/stubs/clients/register.sh" "$run"
 "$top/stubs/mail/start.sh" "$run"
 pkill -f "weather_proxy.py 18080" 2>/dev/null || true
-(setsid python3 "$top/stubs/weather/weather_proxy.py" 18080 "$top/stubs/weather/data" > "$run/weather.log" 2>&1 &)
+(setsid python3 "$top/stubs/weather/weather_proxy.py" 18080 "$top/stubs/weather/data" < /dev/null > "$run/weather.log" 2>&1 &)
 cd "$bin"
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a mono AccountManager.exe
