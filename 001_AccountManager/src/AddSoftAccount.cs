@@ -72,14 +72,7 @@ namespace SoftRes
             AddButton(panel, okText, 150, 187, OkButton_Click);
             AddButton(panel, cancelText, 240, 187, (s, e) => this.DialogResult = DialogResult.Cancel);
             AddCloseButton((s, e) => this.DialogResult = DialogResult.Cancel);
-            PassWord.KeyPress += (s, e) =>
-            {
-                if (e.KeyChar == (char)13)
-                {
-                    e.Handled = true;
-                    OkButton_Click(null, null);
-                }
-            };
+            SubmitOnEnter(PassWord, OkButton_Click);
             this.Load += (s, e) => ApplySkin(this.skin, this.title);
         }
 

@@ -19,27 +19,8 @@ namespace AccountManager
 
         public Favorite()
         {
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.BackColor = Color.White;
-            this.ClientSize = new Size(740, 500);
-            this.ShowInTaskbar = false;
+            SkinForm.BuildView(this, "收藏的网站：双击打开，右键可以删除", Properties.Resources.ADD, "添加网站", (s, e) => AddSite());
             this.Text = "收藏网站";
-            PictureBox top = new PictureBox();
-            top.BackgroundImage = Properties.Resources.QQtopback;
-            top.BackgroundImageLayout = ImageLayout.Stretch;
-            top.Bounds = new Rectangle(0, 0, 740, 40);
-            Label title = new Label();
-            title.AutoSize = true;
-            title.BackColor = Color.Transparent;
-            title.Text = "收藏的网站：双击打开，右键可以删除";
-            title.Location = new Point(25, 13);
-            top.Controls.Add(title);
-            ButtonX add = new ButtonX();
-            add.Image = Properties.Resources.ADD;
-            add.Tooltip = "添加网站";
-            add.Bounds = new Rectangle(680, 5, 40, 30);
-            add.Click += (s, e) => AddSite();
-            top.Controls.Add(add);
             FavoriteTree.Bounds = new Rectangle(0, 40, 740, 460);
             FavoriteTree.Font = new Font("宋体", 12f);
             FavoriteTree.MouseDown += (s, e) => CurrentNode = FavoriteTree.GetNodeAt(e.X, e.Y);
@@ -48,7 +29,6 @@ namespace AccountManager
             NodeMenu.Items.Add("删除", null, (s, e) => DeleteSite(CurrentNode));
             NodeMenu.Items.Add("添加网站", null, (s, e) => AddSite());
             this.Controls.Add(FavoriteTree);
-            this.Controls.Add(top);
             this.Load += (s, e) => LoadSites();
         }
 

@@ -44,14 +44,7 @@ namespace AccountManager
             AddButton(panel, okText, 150, 125, OkButton_Click);
             AddButton(panel, "取消", 240, 125, (s, e) => this.DialogResult = DialogResult.Cancel);
             AddCloseButton((s, e) => this.DialogResult = DialogResult.Cancel);
-            Value2.KeyPress += (s, e) =>
-            {
-                if (e.KeyChar == (char)13)
-                {
-                    e.Handled = true;
-                    OkButton_Click(null, null);
-                }
-            };
+            SubmitOnEnter(Value2, OkButton_Click);
             this.Load += (s, e) => ApplySkin(frmMain.SkinClassic, this.title);
         }
 

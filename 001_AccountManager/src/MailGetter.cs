@@ -32,7 +32,7 @@ namespace AccountManager
         public MailGetter()
         {
             // MailCenter keeps this view, so the back button only hides it.
-            MailView.Build(this, "收取邮件：点击左边的账号收取邮件，点击邮件阅读", (s, e) => this.Hide());
+            SkinForm.BuildView(this, "收取邮件：点击左边的账号收取邮件，点击邮件阅读", Properties.Resources.Back, "返回菜单", (s, e) => this.Hide());
             Accounts.Name = "Accounts";
             Accounts.Bounds = new Rectangle(0, 41, 200, 459);
             Accounts.Font = new Font("宋体", 9.5f);

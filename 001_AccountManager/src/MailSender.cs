@@ -25,7 +25,7 @@ namespace AccountManager
 
         public MailSender()
         {
-            MailView.Build(this, "发送邮件：选择发件账号，无需登录即可发送邮件，多个收件人用分号隔开", (s, e) => this.Dispose());
+            SkinForm.BuildView(this, "发送邮件：选择发件账号，无需登录即可发送邮件，多个收件人用分号隔开", Properties.Resources.Back, "返回菜单", (s, e) => this.Dispose());
             Label[] labels = { new Label(), new Label(), new Label(), new Label() };
             string[] texts = { "发件人", "收件人", "主  题", "正  文" };
             for (int i = 0; i < labels.Length; i++)
@@ -152,7 +152,7 @@ namespace AccountManager
     }
 
     /// <summary>
-    /// 邮件页面的公共部分：顶部横条和返回按钮，保存的邮箱账号，服务器设置，消息框
+    /// 邮件页面的公共部分：保存的邮箱账号，服务器设置，消息框
     /// </summary>
     internal static class MailView
     {
@@ -162,32 +162,6 @@ namespace AccountManager
         internal static string Server
         {
             get { return ConfigurationManager.AppSettings["MailServer"] ?? ""; }
-        }
-
-        internal static void Build(Form view, string title, EventHandler back)
-        {
-            view.FormBorderStyle = FormBorderStyle.None;
-            view.BackColor = Color.White;
-            view.ClientSize = new Size(740, 500);
-            view.ShowInTaskbar = false;
-            PictureBox top = new PictureBox();
-            top.BackgroundImage = Properties.Resources.QQtopback;
-            top.BackgroundImageLayout = ImageLayout.Stretch;
-            top.Bounds = new Rectangle(0, 0, 740, 40);
-            Label label = new Label();
-            label.AutoSize = true;
-            label.BackColor = Color.Transparent;
-            label.Text = title;
-            label.Location = new Point(25, 13);
-            top.Controls.Add(label);
-            ButtonX backButton = new ButtonX();
-            backButton.Name = "BackButton";
-            backButton.Image = Properties.Resources.Back;
-            backButton.Tooltip = "返回菜单";
-            backButton.Bounds = new Rectangle(680, 5, 40, 30);
-            backButton.Click += back;
-            top.Controls.Add(backButton);
-            view.Controls.Add(top);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 
 namespace AccountManager
 {
@@ -90,6 +91,45 @@ namespace AccountManager
             button.Bounds = new Rectangle(x, y, 80, 26);
             button.buttonclick += click;
             parent.Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>
+        /// 回车等于点确定
+        /// </summary>
+        protected static void SubmitOnEnter(Control box, EventHandler submit)
+        {
+            box.KeyPress += (s, e) =>
+            {
+                if (e.KeyChar == (char)13)
+                {
+                    e.Handled = true;
+                    submit(null, null);
+                }
+            };
+        }
+
+        /// <summary>
+        /// 主窗口中的 740x500 页面：无边框白色窗体，顶部横条带标题和右边的一个图片按钮
+        /// </summary>
+        internal static ButtonX BuildView(Form view, string title, Image image, string tooltip, EventHandler click)
+        {
+            view.FormBorderStyle = FormBorderStyle.None;
+            view.BackColor = Color.White;
+            view.ClientSize = new Size(740, 500);
+            view.ShowInTaskbar = false;
+            PictureBox top = new PictureBox();
+            top.BackgroundImage = Properties.Resources.QQtopback;
+            top.BackgroundImageLayout = ImageLayout.Stretch;
+            top.Bounds = new Rectangle(0, 0, 740, 40);
+            AddLabel(top, title, 25, 13);
+            ButtonX button = new ButtonX();
+            button.Image = image;
+            button.Tooltip = tooltip;
+            button.Bounds = new Rectangle(680, 5, 40, 30);
+            button.Click += click;
+            top.Controls.Add(button);
+            view.Controls.Add(top);
             return button;
         }
 
