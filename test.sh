@@ -7,7 +7,7 @@ top=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$top/AccountManager.slnx" -v q -nologo
 bin=$top/tests/AccountManager.Tests/bin/Debug/net48
 set +e
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/AccountManager.Tests.dll" -noappdomain | tee /tmp/accountmanager-test.out
+FONTCONFIG_FILE=$top/stubs/fonts/fonts.conf MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin/xunit.console.exe" "$bin/AccountManager.Tests.dll" -noappdomain | tee /tmp/accountmanager-test.out
 status=${PIPESTATUS[0]}
 # The runner's summary as a plain closing line: N passed, N failed.
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/accountmanager-test.out |

@@ -42,7 +42,7 @@ namespace DevComponents.DotNetBar.Controls
             Cursor = Cursors.IBeam;
             box.Controls.Add(this);
             BringToFront();
-            MouseDown += (s, e) => box.Focus();
+            MouseDown += (s, e) => BeginInvoke((Action)(() => box.Focus()));
             box.TextChanged += (s, e) => Sync();
             box.GotFocus += (s, e) => Sync();
             box.LostFocus += (s, e) => Sync();
