@@ -24,9 +24,9 @@ namespace AccountManager.Tests
             {
                 Bitmap image = getImage.getClassicImage(skin);
                 Assert.True(image.Width >= 760 && image.Height >= 630);
-                Assert.NotEqual("默认皮肤", skin == "default" ? "" : getImage.getClassicName(skin));
                 Assert.Equal(Color.White, getImage.getTxtColor(skin));
             }
+            Assert.Equal(6, getImage.getClassicList().Select(getImage.getClassicName).Distinct().Count());
             Assert.Equal("默认皮肤", getImage.getClassicName("unknown"));
             Bitmap wood = getImage.getClassicImage("wood");
             Assert.Equal(new Size(20, 30), getImage.CutImage(wood, wood.Width - 20, 0, 50, 30).Size);
@@ -37,9 +37,13 @@ namespace AccountManager.Tests
             Assert.Same(back, getImage.getBackImage(back, 360, 200, 15, "标题", Color.White));
             Assert.Null(getImage.GetRoundedRectPath(new Rectangle(0, 0, 10, 10), 0));
             Assert.NotNull(getImage.GetRoundedRectPath(new Rectangle(0, 0, 10, 10), 4));
-            Bitmap small = new Bitmap(10, 10);
-            getImage.DrawPicAnyWhere(back, small, 0, 5, 10, 10);
-            getImage.DrawTextAnyWhere(back, "", new Font(FontFamily.GenericSansSerif, 9), Color.Red, new PointF(1, 1));
+            Bitmap red = new Bitmap(10, 10);
+            using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+            int before = back.GetPixel(3, 8).ToArgb();
+            getImage.DrawPicAnyWhere(back, red, 0, 5, 10, 10);
+            Assert.Equal(before, back.GetPixel(3, 8).ToArgb());
+            getImage.DrawPicAnyWhere(back, red, 2, 5, 10, 10);
+            Assert.Equal(Color.Red.ToArgb(), back.GetPixel(3, 8).ToArgb());
             Assert.Equal("北京", getImage.UnicodeToGB("\\u5317\\u4eac"));
             Assert.NotNull(getImage.getBanner());
         }
