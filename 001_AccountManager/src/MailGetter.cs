@@ -77,7 +77,6 @@ namespace AccountManager
                 button.buttonclick += clicks[i];
                 this.Controls.Add(button);
             }
-            this.Load += (s, e) => LoadAccounts();
             this.VisibleChanged += (s, e) => { if (this.Visible) LoadAccounts(); };
         }
 
