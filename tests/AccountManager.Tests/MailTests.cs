@@ -132,6 +132,16 @@ namespace AccountManager.Tests
                 Func<string> answered = Ui.Confirm();
                 Ui.Click(Ui.Button(reply, "发送"));
                 Assert.Equal("邮件已经发送给：bob@qq.com", answered());
+
+                Func<string, string[]> inbox = address =>
+                {
+                    Ui.Press(accounts, accounts.Nodes.First(n => n.Text == address));
+                    return messages.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                };
+                string[] bobs = inbox("bob@qq.com");
+                Assert.Contains("Re: " + subject, bobs);
+                Assert.DoesNotContain(subject, bobs);
+                Assert.DoesNotContain("Re: " + subject, inbox("alice@163.com"));
             });
         }
 
