@@ -96,7 +96,7 @@ namespace SoftRes
             }
             if (!IsSoft)
             {
-                // CheckMailAcc answers "right" or "exception" for an account it accepts, and an example otherwise.
+                // CheckMailAcc answers "right" for an account it accepts, "exception" for a kind it does not check, and an example otherwise.
                 string check = Data.CheckMailAcc(key, userName);
                 if (check != "right" && check != "exception")
                 {

@@ -150,7 +150,7 @@ namespace SourceData
         /// </summary>
         /// <param name="tagString">客户端名称</param>
         /// <param name="mailAcc">登录账号</param>
-        /// <returns>相符--right;不相符--返回举例字符串</returns>
+        /// <returns>相符--right;不相符--返回举例字符串;不检查的标志--exception</returns>
         public static string CheckMailAcc(string tagString,string mailAcc)
         {
             // mailAcc is lowercased before any tag is checked, so it must not be null even for
@@ -169,6 +169,7 @@ namespace SourceData
                 {
                     return "xxxxx@qq.com";
                 }
+                return "right";
             }
             if (tagString == "Mail163")//163邮箱标志
             {
@@ -176,6 +177,7 @@ namespace SourceData
                 {
                     return "xxxxx@163.com";
                 }
+                return "right";
             }
             if (tagString == "Mail126")//126邮箱标志
             {
@@ -183,6 +185,7 @@ namespace SourceData
                 {
                     return "xxxxx@126.com";
                 }
+                return "right";
             }
             if (tagString == "Mailyeah")//yeah邮箱标志
             {
@@ -190,6 +193,7 @@ namespace SourceData
                 {
                     return "xxxxx@yeah.net";
                 }
+                return "right";
             }
             if (tagString == "MailSohu")//sohu邮箱标志
             {
@@ -197,6 +201,7 @@ namespace SourceData
                 {
                     return "xxxxx@sohu.com";
                 }
+                return "right";
             }
             return "exception";
         }
@@ -384,7 +389,7 @@ namespace SourceData
                 return false;
             }
             int first_at = target.IndexOf('@');
-            int first_dot = target.IndexOf('.');
+            int first_dot = target.IndexOf('.', first_at);
             if (first_dot <= first_at)
             {
                 return false;
