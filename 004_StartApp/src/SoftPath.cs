@@ -43,32 +43,36 @@ namespace StartApp
             string[] subkey;
             string path = "NotFound";
             Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine;
-            // Both this key and each entry below are opened with write access, so the lookup needs
-            // rights to write under the machine registry; a missing Uninstall key makes this line
-            // throw.
-            subkey = key.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", true).GetSubKeyNames();
+            // This key and each entry below are opened read-only and closed once read; a missing
+            // Uninstall key makes this line throw.
+            using (Microsoft.Win32.RegistryKey uninstall = key.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false))
+            {
+                subkey = uninstall.GetSubKeyNames();
+            }
             for (int i = 0; i < subkey.Length; i++)
             {
                 subkey[i] = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + subkey[i].ToString();
                 Microsoft.Win32.RegistryKey key2;
-                key2 = key.OpenSubKey(subkey[i].ToString(), true);
-                // Entries are scanned in registry order and the first whose SearchValueString
-                // value contains IdentityString as a substring wins, even if that entry lacks the
-                // wanted value.
-                if (key2.GetValue(SearchValueString) != null && key2.GetValue(SearchValueString).ToString() != "" && key2.GetValue(SearchValueString).ToString().IndexOf(IdentityString) != -1)
+                using (key2 = key.OpenSubKey(subkey[i].ToString(), false))
                 {
-                    // A matching entry with an empty or absent GetValueString value ends the
-                    // search as "NotFound" instead of trying later entries.
-                    if (key2.GetValue(GetValueString) != null && key2.GetValue(GetValueString).ToString() != "")
+                    // Entries are scanned in registry order and the first whose SearchValueString
+                    // value contains IdentityString as a substring wins, even if that entry lacks the
+                    // wanted value.
+                    if (key2.GetValue(SearchValueString) != null && key2.GetValue(SearchValueString).ToString() != "" && key2.GetValue(SearchValueString).ToString().IndexOf(IdentityString) != -1)
                     {
-                        // AddString is appended as given, with no separator, e.g. "C:\App\" +
-                        // "bin\run.exe" gives "C:\App\bin\run.exe".
-                        path = key2.GetValue(GetValueString).ToString()+AddString;
-                        return path;
-                    }
-                    else
-                    {
-                        return path;
+                        // A matching entry with an empty or absent GetValueString value ends the
+                        // search as "NotFound" instead of trying later entries.
+                        if (key2.GetValue(GetValueString) != null && key2.GetValue(GetValueString).ToString() != "")
+                        {
+                            // AddString is appended as given, with no separator, e.g. "C:\App\" +
+                            // "bin\run.exe" gives "C:\App\bin\run.exe".
+                            path = key2.GetValue(GetValueString).ToString()+AddString;
+                            return path;
+                        }
+                        else
+                        {
+                            return path;
+                        }
                     }
                 }
             }
@@ -128,7 +132,7 @@ namespace StartApp
                          softnode.Attributes["value"].Value == softkey && softnode.HasChildNodes)
                     {
                         //节点属性满足要求
-                        foreach (XmlElement idnode in softnode.ChildNodes)
+                        foreach (XmlElement idnode in softnode.SelectNodes("*"))
                         {
                             if (idnode.LocalName == "SearchValueString" && idnode.HasAttributes &&
                                 idnode.HasAttribute("value"))
