@@ -311,7 +311,7 @@ namespace ImageData
         /// <returns>图片的背景流</returns>
         public static Bitmap getBackImage(Bitmap bgimage, int width, int height, int diamater, string text, Color color)
         {
-            if (bgimage.Equals(null) || (width * height * diamater) == 0) { return null; }
+            if (bgimage == null || (width * height * diamater) == 0) { return null; }
             Color color3 = Color.FromArgb(38, 38, 38);
             //对传入的背景颜色进行处理绘制边线
             Bitmap bitmap = bgimage;
@@ -340,7 +340,7 @@ namespace ImageData
 
             // The logo and title are drawn only for non-empty text. The text starts at x 28 so it
             // sits to the right of the icon at x 6.
-            if (!text.Equals(null) && (!(text.Equals(""))))
+            if (text != null && (!(text.Equals(""))))
             {
                 //在画面上输出文字logo
                 g.DrawIcon(Resources.Logo, 6, 4);
@@ -419,9 +419,8 @@ namespace ImageData
         /// <returns></returns>
         public static void DrawPicAnyWhere(Bitmap bgImage, Bitmap image, int x, int y, int width, int height)
         {
-            // A draw at x 0 or y 0 gives a zero product, so nothing is drawn there and the call
-            // returns quietly.
-            if (bgImage.Equals(null) || image.Equals(null) || (x * y == 0)) { return; }
+            // A missing image returns quietly; a draw at x 0 or y 0 lands on the edge.
+            if (bgImage == null || image == null) { return; }
             System.Drawing.Graphics graphic = System.Drawing.Graphics.FromImage(bgImage);
             graphic.DrawImage(image, x, y, width, height);
             graphic.Dispose();
@@ -441,7 +440,7 @@ namespace ImageData
         {
             // An empty string returns without drawing. Otherwise the text is drawn straight onto
             // bgimage.
-            if (bgimage.Equals(null) || text.Equals(null) || text.Equals("") || font.Equals(null) || color.Equals(null) || point.Equals(null)) { return; }
+            if (bgimage == null || text == null || text.Equals("") || font == null || color.Equals(null) || point.Equals(null)) { return; }
             System.Drawing.Graphics graphic = System.Drawing.Graphics.FromImage(bgimage);
             graphic.DrawString(text, font, new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.Cross, color, color), point);
             graphic.Dispose();
@@ -576,6 +575,8 @@ namespace ImageData
                 foreach (Match ma in mc)
                 {
                     string v = ma.Value;
+                    // A plain word is no \uXXXX escape, so the text is returned as it came.
+                    if (!v.StartsWith("\\u")) { return text; }
                     string word = v.Substring(2);
                     byte[] codes = new byte[2];
                     int code = Convert.ToInt32(word.Substring(0, 2), 16);
