@@ -156,11 +156,10 @@ namespace AccountManager
         {
             if (e.Button == MouseButtons.Left)
             {
-                // The offset is the negative of the click point inside the form, less the border
-                // and caption sizes. Adding it to the cursor's screen position gives the form's
-                // new location.
-                int xOffset = -(e.X) - SystemInformation.FrameBorderSize.Width;
-                int yOffset = -(e.Y) - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height;
+                // The offset is the negative of the click point inside the borderless form.
+                // Adding it to the cursor's screen position gives the form's new location.
+                int xOffset = -(e.X);
+                int yOffset = -(e.Y);
                 mouseOffset = new Point(xOffset, yOffset);
                 isMouseDown = true;
             }
@@ -170,9 +169,8 @@ namespace AccountManager
             if (isMouseDown)
             {
                 Point mousePos = MousePosition;
-                // Each move keeps the cursor where it was on the form at mouse down, shifted down
-                // by a fixed 30 pixels.
-                mousePos.Offset(mouseOffset.X, mouseOffset.Y + 30);
+                // Each move keeps the cursor where it was on the form at mouse down.
+                mousePos.Offset(mouseOffset.X, mouseOffset.Y);
                 Location = mousePos;
             }
         }

@@ -65,10 +65,9 @@ namespace AccountManager
                 int xOffset;  //坐标X的偏移量
                 int yOffset;  //坐标Y的偏移量
 
-                // Window offset for dragging. Border and caption heights are subtracted even
-                // though the form is borderless, and line 78 adds 30 back.
-                xOffset = -e.X - SystemInformation.FrameBorderSize.Width;
-                yOffset = -e.Y - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height;
+                // Window offset for dragging: the form is borderless, so only the click point.
+                xOffset = -e.X;
+                yOffset = -e.Y;
                 mouseOffset = new Point(xOffset, yOffset);
                 isMouseDown = true;
             }
@@ -81,9 +80,7 @@ namespace AccountManager
             if (isMouseDown)
             {
                 Point mousePos = Control.MousePosition;
-                // The +30 undoes part of the caption-height offset from mouse-down. Changing
-                // either side makes the window jump when a drag starts.
-                mousePos.Offset(mouseOffset.X, mouseOffset.Y + 30);
+                mousePos.Offset(mouseOffset.X, mouseOffset.Y);
                 Location = mousePos;
             }
         }

@@ -173,9 +173,12 @@ namespace AccountManager
 
         public void LastUse_Load(object sender, EventArgs e)
         {
-            // This also runs after a delete or clear, so old tiles are dropped and the selected
-            // tile is forgotten before the list is read again.
+            // This also runs after a delete or clear, so old tiles are dropped and disposed and the
+            // selected tile is forgotten before the list is read again.
+            Control[] oldTiles = new Control[this.MainPanel.Controls.Count];
+            this.MainPanel.Controls.CopyTo(oldTiles, 0);
             this.MainPanel.Controls.Clear();
+            foreach (Control oldTile in oldTiles) oldTile.Dispose();
             this.CurrentButton = null;
             ArrayList list = Common.ReadPassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, "LastAccount.dat");
             int count = 1;

@@ -75,9 +75,9 @@ namespace AccountManager
         {
             if (e.Button == MouseButtons.Left)
             {
-                // Same drag maths as the login screen, including the +30 in MouseMove.
-                int xOffset = -e.X - SystemInformation.FrameBorderSize.Width;
-                int yOffset = -e.Y - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height;
+                // Same drag maths as the login screen.
+                int xOffset = -e.X;
+                int yOffset = -e.Y;
                 mouseOffset = new Point(xOffset, yOffset);
                 isMouseDown = true;
             }
@@ -92,7 +92,7 @@ namespace AccountManager
             if (isMouseDown)
             {
                 Point mousePos = Control.MousePosition;
-                mousePos.Offset(mouseOffset.X, mouseOffset.Y + 30);
+                mousePos.Offset(mouseOffset.X, mouseOffset.Y);
                 this.Location = mousePos;
             }
         }

@@ -272,6 +272,7 @@ namespace AccountManager
                         // startup is the Logo resource.
                         if (File.Exists(item.Value.ToString()))
                         {
+                            drawhead.Dispose();
                             drawhead = new System.Drawing.Bitmap(item.Value.ToString());
                         }
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, headback, 25, 56, 60, 60);
@@ -289,6 +290,7 @@ namespace AccountManager
                 ComboItem item = (ComboItem)UserName.Items[0];
                 if (File.Exists((item.Tag + "")))
                 {
+                    drawhead.Dispose();
                     drawhead = new System.Drawing.Bitmap((item.Tag + ""));
                 }
                 ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, headback, 25, 56, 60, 60);
@@ -313,11 +315,10 @@ namespace AccountManager
         {
             if (e.Button == MouseButtons.Left)
             {
-                // The offset subtracts border and caption sizes, and MouseMove adds 30 back. For
-                // example, with a 4x4 border and an 18 px caption, a click at (100,10) gives
-                // (-104,-32), and the window's top-left follows the cursor at (-104,-2).
-                int xOffset = -e.X - SystemInformation.FrameBorderSize.Width;
-                int yOffset = -e.Y - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height;
+                // The form is borderless, so the offset is the click point negated: a click at
+                // (100,10) gives (-100,-10), and the window's top-left follows the cursor at that.
+                int xOffset = -e.X;
+                int yOffset = -e.Y;
                 mouseOffset = new Point(xOffset, yOffset);
                 // Only the left button starts a drag, and only its release ends one.
                 isMouseDown = true;
@@ -333,7 +334,7 @@ namespace AccountManager
             if (isMouseDown)
             {
                 Point mousePos = Control.MousePosition;
-                mousePos.Offset(mouseOffset.X, mouseOffset.Y + 30);
+                mousePos.Offset(mouseOffset.X, mouseOffset.Y);
                 this.Location = mousePos;
             }
         }
@@ -392,6 +393,7 @@ namespace AccountManager
                     {
                         if (File.Exists(item.Value.ToString()))
                         {
+                            drawhead.Dispose();
                             drawhead = new System.Drawing.Bitmap(item.Value.ToString());
                         }
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, headback, 25, 56, 60, 60);
@@ -401,6 +403,7 @@ namespace AccountManager
                     }
                     else if (item.Key.ToString() != name && i == UserList.Count - 1)
                     {
+                        drawhead.Dispose();
                         drawhead = Properties.Resources.Logo;
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, headback, 25, 56, 60, 60);
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, drawhead, 25, 56, 60, 60);
@@ -429,6 +432,7 @@ namespace AccountManager
                     {
                         if (File.Exists(item.Value.ToString()))
                         {
+                            drawhead.Dispose();
                             drawhead = new System.Drawing.Bitmap(item.Value.ToString());
                         }
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, headback, 25, 56, 60, 60);
@@ -438,6 +442,7 @@ namespace AccountManager
                     }
                     else if (item.Key.ToString() != name && i == UserList.Count - 1)
                     {
+                        drawhead.Dispose();
                         drawhead = Properties.Resources.Logo;
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, headback, 25, 56, 60, 60);
                         ImageData.getImage.DrawPicAnyWhere((System.Drawing.Bitmap)this.BackgroundImage, drawhead, 25, 56, 60, 60);

@@ -133,10 +133,9 @@ namespace AccountManager
             if (e.Button == MouseButtons.Left)
             {
                 // The offset is stored negated so that adding it to the screen cursor gives the
-                // new form corner. For example, a click at (10, 5) with a border width of 4 and a
-                // caption of 23 gives (-14, -32).
-                int mouseOffsetX = -e.X - SystemInformation.FrameBorderSize.Width;
-                int mouseOffsetY = -e.Y - SystemInformation.CaptionHeight - SystemInformation.FrameBorderSize.Height;
+                // new form corner. For example, a click at (10, 5) gives (-10, -5).
+                int mouseOffsetX = -e.X;
+                int mouseOffsetY = -e.Y;
                 mouseOffset = new Point(mouseOffsetX, mouseOffsetY);
                 isMouseDown = true;
             }
@@ -149,9 +148,9 @@ namespace AccountManager
             {
                 //Get the new location
                 Point mousePos = Control.MousePosition;
-                // The +30 is added on top of the stored offset. With the cursor at screen (300,
-                // 200) and the offset from above, the form moves to (286, 198).
-                mousePos.Offset(mouseOffset.X, mouseOffset.Y + 30);
+                // With the cursor at screen (300, 200) and the offset from above, the form moves
+                // to (290, 195).
+                mousePos.Offset(mouseOffset.X, mouseOffset.Y);
                 Location = mousePos;
             }
         }
@@ -453,6 +452,7 @@ namespace AccountManager
                 SavePath = openFile.SelectedPath;
                 Acceptbutton.Enabled = true;
             }
+            openFile.Dispose();
         }
 
         //下载设置栏目，鼠标移动到上面
@@ -550,8 +550,8 @@ namespace AccountManager
         //OK按钮
         private void OkButton_Click(object sender, EventArgs e)
         {
-            // OK reuses the apply logic. It closes with Yes only once isAcceptdeal has been set,
-            // which happens only when the apply reaches its end without a validation return.
+            // OK reuses the apply logic. It closes with Yes only when isAcceptdeal is set, which
+            // happens only when this apply reaches its end without a validation return.
             Acceptbutton_Click(null, null);
             if (isAcceptdeal)
             {
@@ -571,6 +571,7 @@ namespace AccountManager
         //应用按钮
         private void Acceptbutton_Click(object sender, EventArgs e)
         {
+            isAcceptdeal = false;
             if (isMenuPane1Click)
             {
                 // The minutes are required only when auto-lock is checked. Otherwise WaitTime
@@ -655,15 +656,21 @@ namespace AccountManager
                     deleteConfirm.Dispose();
                     return;
                 }
-                // Only the exact reply "right" counts as success. Any other reply shows no
-                // message, keeps CurrentPassWord, and still goes on to apply the remaining
-                // settings.
+                // Only the exact reply "right" counts as success. Any other reply keeps
+                // CurrentPassWord, says so, and applies nothing.
                 if (Common.ChangePassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, txtnewPassword) == "right")
                 {
                     frmMain.CurrentPassWord = txtnewPassword;
                     DeleteConfirm deleteConfirm = new DeleteConfirm("修改成功", "修改成功！请牢记您的新密码\r\n\r\n新密码：" + txtnewPassword);
                     deleteConfirm.ShowDialog();
                     deleteConfirm.Dispose();
+                }
+                else
+                {
+                    DeleteConfirm deleteConfirm = new DeleteConfirm("错误", "密码修改失败，请重试");
+                    deleteConfirm.ShowDialog();
+                    deleteConfirm.Dispose();
+                    return;
                 }
             }
 

@@ -36,6 +36,7 @@ namespace AccountManager
         private DevComponents.DotNetBar.Controls.TextBoxX SearchText;
         private myButton.CommonButton SearchButton;
         private DevComponents.AdvTree.Node CurrentNode = null;
+        private bool isSearchKeyHooked = false;
         private System.Windows.Forms.LinkLabel refresh;
         private System.Windows.Forms.PictureBox pictureBox1;
         /// <summary>
@@ -56,8 +57,8 @@ namespace AccountManager
         private void Soft_Load(object sender, System.EventArgs e)
         {
             // Enter runs the search, and marking the key handled keeps it from reaching the text
-            // box.
-            SearchText.KeyPress += new KeyPressEventHandler(
+            // box. Refresh runs this again, so the handler is added only the first time.
+            if (!isSearchKeyHooked) SearchText.KeyPress += new KeyPressEventHandler(
                 delegate(object s1,KeyPressEventArgs e1)
                 {
                     if(e1.KeyChar=='\r')
@@ -66,6 +67,7 @@ namespace AccountManager
                         SearchButton_Click(null, null);
                     }
                 });
+            isSearchKeyHooked = true;
 
             //读取账号
             ArrayList ALSA = MainClass.Common.ReadPassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, "SoftAccount.dat");

@@ -18,10 +18,12 @@ namespace AccountManager
         /// </summary>
         DevComponents.DotNetBar.SuperTooltipInfo SI = new DevComponents.DotNetBar.SuperTooltipInfo();
         private DevComponents.AdvTree.Node CurrentNode = null;
+        private bool isSearchKeyHooked = false;
 
         private void Web_Load(object sender, EventArgs e)
         {
-            SearchText.KeyPress += (s1, e1) =>
+            // Refresh runs this again, so the Enter handler is added only the first time.
+            if (!isSearchKeyHooked) SearchText.KeyPress += (s1, e1) =>
            {
                if (e1.KeyChar == '\r')
                {
@@ -30,6 +32,7 @@ namespace AccountManager
                    SearchButton_Click(null, null);
                }
            };
+            isSearchKeyHooked = true;
             // A null or empty result leaves the tree empty.
             System.Collections.ArrayList MyList = MainClass.Common.ReadPassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, "WebAccount.dat");
             if (MyList == null || MyList.Count < 1)
