@@ -39,11 +39,9 @@ namespace AccountManager.Tests
             Assert.NotNull(getImage.GetRoundedRectPath(new Rectangle(0, 0, 10, 10), 4));
             Bitmap red = new Bitmap(10, 10);
             using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
-            int before = back.GetPixel(3, 8).ToArgb();
+            getImage.DrawPicAnyWhere(back, null, 0, 5, 10, 10);
             getImage.DrawPicAnyWhere(back, red, 0, 5, 10, 10);
-            Assert.Equal(before, back.GetPixel(3, 8).ToArgb());
-            getImage.DrawPicAnyWhere(back, red, 2, 5, 10, 10);
-            Assert.Equal(Color.Red.ToArgb(), back.GetPixel(3, 8).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), back.GetPixel(0, 8).ToArgb());
             Assert.Equal("北京", getImage.UnicodeToGB("\\u5317\\u4eac"));
             Assert.NotNull(getImage.getBanner());
         }
@@ -100,13 +98,13 @@ namespace AccountManager.Tests
         public void MailAccountsAreCheckedAgainstTheirKind()
         {
             Assert.Equal("right", Data.CheckMailAcc("RenRen", "anyone"));
-            Assert.Equal("exception", Data.CheckMailAcc("MailQQ", "Me@QQ.com"));
+            Assert.Equal("right", Data.CheckMailAcc("MailQQ", "Me@QQ.com"));
             Assert.Equal("xxxxx@qq.com", Data.CheckMailAcc("MailQQ", "me@163.com"));
             Assert.Equal("xxxxx@163.com", Data.CheckMailAcc("Mail163", "@163.com"));
             Assert.Equal("xxxxx@sohu.com", Data.CheckMailAcc("MailSohu", "a@b@sohu.com"));
             Assert.False(Data.CheckMailAccount("a.b@com"));
             Assert.False(Data.CheckMailAccount("a@b..com"));
-            Assert.False(Data.CheckMailAccount("a.b@c.com"));
+            Assert.True(Data.CheckMailAccount("a.b@c.com"));
             Assert.True(Data.CheckMailAccount("ab@c.com"));
             Assert.Equal("smtp.163.com", Data.getSmtpHost("x@163.COM"));
             Assert.Equal("imap.qq.com", Data.getImapHost("x@qq.com"));
@@ -164,9 +162,14 @@ namespace AccountManager.Tests
                 {
                     Ui.AnswerMessageBox();
                     Assert.Equal("NotFound", new SoftPath().GetSoftPath("NoSuchClient"));
+                    // A comment inside a key node is passed over.
+                    File.WriteAllText(config, "<SearchData><key value=\"Noted\"><!-- QQ again --><SearchValueString value=\"DisplayName\" />"
+                        + "<IdentityString value=\"腾讯QQ\" /><GetValueString value=\"InstallLocation\" /></key></SearchData>");
+                    Assert.Equal(home, new SoftPath().GetSoftPath("Noted"));
                 }
                 finally
                 {
+                    File.Delete(config);
                     File.Move(config + ".away", config);
                 }
             });

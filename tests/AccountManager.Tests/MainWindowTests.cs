@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -95,7 +96,8 @@ namespace AccountManager.Tests
                 string user = Ui.NewUser("old");
                 MainClass.Common.SaveAccount(user, "old", "QQ", "1001", "me", "p", "SoftAccount.dat", false);
                 frmMain main = Login(user, "old");
-                Func<string> mismatch = null, success = null;
+                Func<string> mismatch = null, failure = null, success = null;
+                string broken = Path.Combine(Application.StartupPath, "user", user, "Broken.dat");
                 Ui.Answer<Setting>(s =>
                 {
                     Ui.Click(Ui.Field<Panel>(s, "MenuPane3"));
@@ -105,11 +107,18 @@ namespace AccountManager.Tests
                     mismatch = Ui.Confirm();
                     Ui.Click(Ui.Field<Control>(s, "OkButton"));
                     Ui.Field<TextBox>(s, "Text3").Text = "new";
+                    // A store the old password cannot open fails the change, and the window stays.
+                    File.WriteAllText(broken, "not a store");
+                    failure = Ui.Confirm();
+                    Ui.Click(Ui.Field<Control>(s, "OkButton"));
+                    Assert.Equal(DialogResult.None, s.DialogResult);
+                    File.Delete(broken);
                     success = Ui.Confirm();
                     Ui.Click(Ui.Field<Control>(s, "OkButton"));
                 });
                 main.OpenSetting();
                 Assert.Equal("您两次输入的密码不一致", mismatch());
+                Assert.Equal("密码修改失败，请重试", failure());
                 Assert.StartsWith("修改成功", success());
                 Assert.Equal("new", frmMain.CurrentPassWord);
                 Assert.Equal("badpassword", MainClass.Common.CheckPassWord(user, "old"));
