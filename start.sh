@@ -9,7 +9,7 @@ mkdir -p "$run"
 export MONO_IOMAP=all AM_STUB_LOG=$run/launch.log PATH=$top/stubs/bin:$PATH http_proxy=http://127.0.0.1:18080
 export FONTCONFIG_FILE=$top/stubs/fonts/fonts.conf
 dotnet build "$top/AccountManager.slnx" -c Release -v q -nologo
-bin=$top/001_AccountManager/bin/Release/net48
+bin=$top/AccountManager/bin/Release/net48
 cp "$top/stubs/clients/recorder.sh" "$bin/AMgffor.exe"
 "$top/stubs/clients/register.sh" "$run"
 "$top/stubs/mail/start.sh" "$run"

@@ -71,7 +71,7 @@ namespace AccountManager.Tests
                         Assert.Null(picture);
                         continue;
                     }
-                    Bitmap expected = new Bitmap(Path.Combine(Ui.Root, "002_ImageData", "res", cases[i, 1] + ".png"));
+                    Bitmap expected = new Bitmap(Path.Combine(Ui.Root, "ImageData", "res", cases[i, 1] + ".png"));
                     Assert.Equal(expected.GetPixel(5, 5).ToArgb(), picture.GetPixel(5, 5).ToArgb());
                 }
             }
