@@ -283,14 +283,14 @@ namespace AccountManager
         private void Button_Click(object sender, EventArgs e)
         {
             string key = (sender as DevComponents.DotNetBar.ButtonX).AccessibleName;
-            string passWord = (sender as DevComponents.DotNetBar.ButtonX).Name;
-            string account = (sender as DevComponents.DotNetBar.ButtonX).Tag.ToString();
+            string account = (sender as DevComponents.DotNetBar.ButtonX).Name;
+            string passWord = (sender as DevComponents.DotNetBar.ButtonX).Tag.ToString();
             // An entry with any empty field is not started.
-            if (key == "" || passWord == "" || account == "")
+            if (key == "" || account == "" || passWord == "")
             {
                 return;
             }
-            string back = Start.StartAllByKey(key, passWord, account);
+            string back = Start.StartAllByKey(key, account, passWord);
             switch(back)
             {
                 // When StartAllByKey reports "NotFound", the helper executable is launched with
@@ -399,10 +399,10 @@ namespace AccountManager
                 return;
             }
             string key = this.CurrentButton.AccessibleName;
-            string passWord = this.CurrentButton.Name;
-            string account = this.CurrentButton.Tag.ToString();
+            string account = this.CurrentButton.Name;
+            string passWord = this.CurrentButton.Tag.ToString();
 
-            string back = StartApp.Start.StartAllByKey(key, passWord, account);
+            string back = StartApp.Start.StartAllByKey(key, account, passWord);
             switch (back)
             {
                 case "NotFound":
@@ -422,18 +422,18 @@ namespace AccountManager
                 return;
             }
             string key = this.CurrentButton.AccessibleName;
-            string first = this.CurrentButton.CustomColorName;
-            string passWord = this.CurrentButton.Name;
-            string second = this.CurrentButton.Tag.ToString();
+            string nickName = this.CurrentButton.CustomColorName;
+            string account = this.CurrentButton.Name;
+            string passWord = this.CurrentButton.Tag.ToString();
 
-            if (key == "" || first == "" || passWord == "" || second == "")
+            if (key == "" || nickName == "" || account == "" || passWord == "")
             {
                 return;
             }
 
             // The final true argument is passed to SaveAccount together with the tile's four
             // stored fields. The list is reloaded only when the call returns "right".
-            string back = Common.SaveAccount(frmMain.CurrentUserName, frmMain.CurrentPassWord, key, passWord, first, second, "LastAccount.dat", true);
+            string back = Common.SaveAccount(frmMain.CurrentUserName, frmMain.CurrentPassWord, key, account, nickName, passWord, "LastAccount.dat", true);
             if (back == "right")
             {
                 this.LastUse_Load(null, null);

@@ -28,7 +28,7 @@ namespace AccountManager
         private DevComponents.DotNetBar.ButtonX backbutton;
         private System.Windows.Forms.PictureBox Line1;
         private System.Windows.Forms.ContextMenuStrip NodeMenu;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem 登录ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 删除ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 添加ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 查看密码ToolStripMenuItem;
@@ -64,7 +64,7 @@ namespace AccountManager
                     n.Name = de.Key.ToString();
                     n.Text = de.Key.ToString();
                     n.TagString = de.Value.ToString();
-                    n.Image = (Image)Data.getBigNodeImage(de.Key.ToString());
+                    n.Image = Data.getBigNodeImage(de.Key.ToString());
                     n.ContextMenu = NodeMenu;
                     this.MailAccount.Nodes.Add(n);
                 }
@@ -101,25 +101,25 @@ namespace AccountManager
 
         private void addbutton_Click(object sender, System.EventArgs e)
         {
-            string WebName = "";
-            string WebURL = "";
+            string account = "";
+            string passWord = "";
             FavoriteAdd_edit favorite = new FavoriteAdd_edit("添加账号", "添加", "", "", "账号", "密码", true);
             favorite.ShowDialog();
             // The dialog hands its values back through static fields. They are reset right after
             // reading so a later dialog does not start with the previous entry.
-            WebName = FavoriteAdd_edit.WebName;
-            WebURL = FavoriteAdd_edit.WebUrl;
+            account = FavoriteAdd_edit.WebName;
+            passWord = FavoriteAdd_edit.WebUrl;
             FavoriteAdd_edit.WebName = "";
             FavoriteAdd_edit.WebUrl = "";
             favorite.Dispose();
             // Cancelling or leaving either field blank adds nothing.
-            if (WebName == "" || WebURL == "")
+            if (account == "" || passWord == "")
             {
                 return;
             }
             else
             {
-                if (!Data.CheckMailAccount(WebName))
+                if (!Data.CheckMailAccount(account))
                 {
                     DeleteConfirm dfm = new DeleteConfirm("错误", "您输入的邮箱账号不合法");
                     dfm.ShowDialog();
@@ -127,7 +127,7 @@ namespace AccountManager
                     return;
                 }
                 /*添加时，检查是否存在相同的账号*/
-                string ans = Common.SavePassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, WebName, WebURL, "MailAccount.dat", false);
+                string ans = Common.SavePassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, account, passWord, "MailAccount.dat", false);
                 if (ans == "sameusername")
                 {
                     DeleteConfirm dfm = new DeleteConfirm("错误", "已经存在相同账号，保存失败");
@@ -140,10 +140,10 @@ namespace AccountManager
                     if (ans == "right")
                     {
                         Node n = new Node();
-                        n.Name = WebName;
-                        n.Text = WebName;
-                        n.TagString = WebURL;
-                        n.Image = (Image)Data.getBigNodeImage(WebName);
+                        n.Name = account;
+                        n.Text = account;
+                        n.TagString = passWord;
+                        n.Image = Data.getBigNodeImage(account);
                         n.ContextMenu = NodeMenu;
                         // New accounts go to the top of the list.
                         this.MailAccount.Nodes.Insert(0, n);
@@ -152,19 +152,19 @@ namespace AccountManager
             }
         }
 
-        private void toolStripMenuItem2_Click(object sender, System.EventArgs e)
+        private void 登录ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             //模拟登陆选中的邮箱地址
             if (CurrentNode == null)
             { return; }
             string username = CurrentNode.Text;
-            string meilurl = CurrentNode.TagString;
+            string passWord = CurrentNode.TagString;
             // Login goes ahead unless both values are empty.
-            if (username == "" && meilurl == "")
+            if (username == "" && passWord == "")
             {
                 return;
             }
-            StartMethod.StartMailBox(username, meilurl);
+            StartMethod.StartMailBox(username, passWord);
         }
 
         private void 删除ToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -177,14 +177,14 @@ namespace AccountManager
             if (dfm.DialogResult == System.Windows.Forms.DialogResult.Yes)
             {
                 string username = CurrentNode.Text;
-                string meilurl = CurrentNode.TagString;
+                string passWord = CurrentNode.TagString;
                 // Deletion needs both values. The same call with true removes the entry from the
                 // file, and the node is dropped only after the file reports success.
-                if (username == "" || meilurl == "")
+                if (username == "" || passWord == "")
                 {
                     return;
                 }
-                string ans = Common.SavePassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, username, meilurl, "MailAccount.dat", true);
+                string ans = Common.SavePassWord(frmMain.CurrentUserName, frmMain.CurrentPassWord, username, passWord, "MailAccount.dat", true);
                 if (ans == "right")
                 {
                     //删除成功
@@ -211,8 +211,8 @@ namespace AccountManager
             if (cp.DialogResult == DialogResult.Yes)
             {
                 string username = CurrentNode.Text;
-                string meilUrl = CurrentNode.TagString;
-                DeleteConfirm dfm = new DeleteConfirm("查看密码", "账号：" + username + "\r\n\r\n密码：" + meilUrl + "\r\n\r\n请妥善保管您的密码");
+                string passWord = CurrentNode.TagString;
+                DeleteConfirm dfm = new DeleteConfirm("查看密码", "账号：" + username + "\r\n\r\n密码：" + passWord + "\r\n\r\n请妥善保管您的密码");
                 dfm.ShowDialog();
                 dfm.Dispose();
             }
@@ -243,7 +243,7 @@ namespace AccountManager
             this.backbutton = new DevComponents.DotNetBar.ButtonX();
             this.Line1 = new System.Windows.Forms.PictureBox();
             this.NodeMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.登录ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.删除ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.添加ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.查看密码ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -363,7 +363,7 @@ namespace AccountManager
             // 
             this.NodeMenu.BackColor = System.Drawing.Color.White;
             this.NodeMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem2,
+            this.登录ToolStripMenuItem,
             this.删除ToolStripMenuItem,
             this.添加ToolStripMenuItem,
             this.查看密码ToolStripMenuItem});
@@ -371,12 +371,12 @@ namespace AccountManager
             this.NodeMenu.ShowImageMargin = false;
             this.NodeMenu.Size = new System.Drawing.Size(106, 92);
             // 
-            // toolStripMenuItem2
+            // 登录ToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(105, 22);
-            this.toolStripMenuItem2.Text = "登录该邮箱";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.登录ToolStripMenuItem.Name = "登录ToolStripMenuItem";
+            this.登录ToolStripMenuItem.Size = new System.Drawing.Size(105, 22);
+            this.登录ToolStripMenuItem.Text = "登录该邮箱";
+            this.登录ToolStripMenuItem.Click += new System.EventHandler(this.登录ToolStripMenuItem_Click);
             // 
             // 删除ToolStripMenuItem
             // 
