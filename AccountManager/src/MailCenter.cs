@@ -1,11 +1,9 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace AccountManager
 {
-    [Obfuscation(Feature = "Apply to type AccountManager.MailCenter: renaming")]
     public partial class MailCenter : Form
     {
         public MailCenter()

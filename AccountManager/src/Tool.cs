@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace AccountManager
 {
-    [Obfuscation(Feature = "Apply to type AccountManager.Tool: renaming")]
     public class Tool : Form
     {
         private System.Windows.Forms.PictureBox TopPane;
