@@ -48,7 +48,7 @@ namespace AccountManager
             // the text box.
             this.ConfirmPassWord.KeyPress += (s1, e1) =>
             {
-                if (e1.KeyChar == (char)13)
+                if (e1.KeyChar == (char)Keys.Enter)
                 {
                     e1.Handled = true;
                     // The click handler ignores its arguments, so passing nulls is fine.

@@ -35,7 +35,7 @@ namespace AccountManager
              {
                  // Enter submits, as on the login screen. It is marked handled so the key stays
                  // out of the text box.
-                 if (e1.KeyChar == 13)
+                 if (e1.KeyChar == (char)Keys.Enter)
                  {
                      e1.Handled = true;
                      LoginButton_Click(null, null);

@@ -242,9 +242,9 @@ namespace AccountManager
             //绑定回车键进入程序的事件
             PassWord.KeyPress += (object s1, KeyPressEventArgs e1) =>
             {
-                // 13 is Enter. Marking it handled keeps the key out of the text box, and the click
-                // handler ignores its sender and args, so nulls are fine.
-                if (e1.KeyChar == 13)
+                // Marking Enter handled keeps the key out of the text box, and the click handler
+                // ignores its sender and args, so nulls are fine.
+                if (e1.KeyChar == (char)Keys.Enter)
                 {
                     e1.Handled = true;
                     LoginButton_Click(null, null);

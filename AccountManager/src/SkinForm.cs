@@ -101,7 +101,7 @@ namespace AccountManager
         {
             box.KeyPress += (s, e) =>
             {
-                if (e.KeyChar == (char)13)
+                if (e.KeyChar == (char)Keys.Enter)
                 {
                     e.Handled = true;
                     submit(null, null);
