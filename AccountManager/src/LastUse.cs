@@ -300,7 +300,7 @@ namespace AccountManager
                     string path = Application.StartupPath + "\\AMgffor.exe";
                     if (System.IO.File.Exists(path))
                     {
-                        System.Diagnostics.Process.Start(Application.StartupPath + "\\AMgffor.exe", "amgfforforaccountmanager" + "@" + key + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic); 
+                        System.Diagnostics.Process.Start(path, "amgfforforaccountmanager" + "@" + key + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic); 
                     }
                     break;
             }
@@ -409,7 +409,7 @@ namespace AccountManager
                     string path = Application.StartupPath + "\\AMgffor.exe";
                     if (System.IO.File.Exists(path))
                     {
-                        System.Diagnostics.Process.Start(Application.StartupPath + "\\AMgffor.exe", "amgfforforaccountmanager" + "@" + key + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic);
+                        System.Diagnostics.Process.Start(path, "amgfforforaccountmanager" + "@" + key + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic);
                     }
                     break;
             }

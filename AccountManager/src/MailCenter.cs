@@ -62,7 +62,7 @@ namespace AccountManager
                 MG.BringToFront();
                 MG.Show();
             }
-            else if(MG!=null)
+            else
             {
                 MG.BringToFront();
                 MG.Show();

@@ -100,7 +100,7 @@ namespace AccountManager
         public void N_NodeMouseEnter(Object sender, EventArgs e)
         {
             // A single shared tooltip object is refilled and reassigned on every hover.
-            SI.HeaderText = "名称：" + (sender as Node).Text; ;
+            SI.HeaderText = "名称：" + (sender as Node).Text;
             SI.BodyText = "账号：" + (sender as Node).Name;
             myToolTip.SetSuperTooltip(sender as Node, SI);
             myToolTip.PositionBelowControl = false; 
@@ -124,7 +124,7 @@ namespace AccountManager
             if (result == "NotFound")
             {
                 string AMgfforexe = Application.StartupPath + "\\AMgffor.exe";
-                if (File.Exists(AMgfforexe)) Process.Start(Application.StartupPath + "\\AMgffor.exe", "amgfforforaccountmanager@" + DataKeyString + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic);
+                if (File.Exists(AMgfforexe)) Process.Start(AMgfforexe, "amgfforforaccountmanager@" + DataKeyString + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic);
            
             }
             else if (MainClass.Common.SaveAccount(frmMain.CurrentUserName,frmMain.CurrentPassWord,
@@ -156,7 +156,7 @@ namespace AccountManager
             if (result == "NotFound")
             {
                 string AMgfforexe = Application.StartupPath + "\\AMgffor.exe";
-                if (File.Exists(AMgfforexe)) Process.Start(Application.StartupPath + "\\AMgffor.exe", "amgfforforaccountmanager@" + DataKeyString + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic);
+                if (File.Exists(AMgfforexe)) Process.Start(AMgfforexe, "amgfforforaccountmanager@" + DataKeyString + "@" + frmMain.SavePath + "@" + frmMain.SkinClassic);
 
             }
             else if (MainClass.Common.SaveAccount(frmMain.CurrentUserName,frmMain.CurrentPassWord,

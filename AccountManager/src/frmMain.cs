@@ -213,9 +213,8 @@ namespace AccountManager
 
         private void BuildSkinMenu()
         {
-            foreach (string skin in ImageData.getImage.getClassicList())
+            foreach (string key in ImageData.getImage.getClassicList())
             {
-                string key = skin;
                 ToolStripMenuItem item = new ToolStripMenuItem(ImageData.getImage.getClassicName(key));
                 item.Checked = key == SkinClassic;
                 item.Click += (s, e) => ChangeSkin(key);
@@ -282,14 +281,12 @@ namespace AccountManager
             ToolStripMenuItem softItems = new ToolStripMenuItem("软件账号");
             foreach (string key in Data.getSoftList())
             {
-                string k = key;
-                softItems.DropDownItems.Add(Data.getSoftName(k), Data.getNodeImage(k), (s, e) => AddAccount(k, true));
+                softItems.DropDownItems.Add(Data.getSoftName(key), Data.getNodeImage(key), (s, e) => AddAccount(key, true));
             }
             ToolStripMenuItem webItems = new ToolStripMenuItem("网站账号");
             foreach (string key in Data.getWebList())
             {
-                string k = key;
-                webItems.DropDownItems.Add(Data.getWebName(k), Data.getNodeImage(k), (s, e) => AddAccount(k, false));
+                webItems.DropDownItems.Add(Data.getWebName(key), Data.getNodeImage(key), (s, e) => AddAccount(key, false));
             }
             AddMenu.Items.Add(softItems);
             AddMenu.Items.Add(webItems);

@@ -490,8 +490,7 @@ namespace ImageData
                         string[] keyvalue = strarray1[i].Split(new char[] { ':' });
                         if (keyvalue[0] == "@city@")
                         {
-                            string text2 = keyvalue[1].Replace('@', ' ').Trim().ToString();
-                            content = text2;
+                            content = keyvalue[1].Replace('@', ' ').Trim();
                             break;
                         }
                     }

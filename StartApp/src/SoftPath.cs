@@ -51,9 +51,9 @@ namespace StartApp
             }
             for (int i = 0; i < subkey.Length; i++)
             {
-                subkey[i] = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + subkey[i].ToString();
+                subkey[i] = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + subkey[i];
                 Microsoft.Win32.RegistryKey key2;
-                using (key2 = key.OpenSubKey(subkey[i].ToString(), false))
+                using (key2 = key.OpenSubKey(subkey[i], false))
                 {
                     // Entries are scanned in registry order and the first whose SearchValueString
                     // value contains IdentityString as a substring wins, even if that entry lacks the
